@@ -16,8 +16,6 @@ public class SelectLevel : MonoBehaviour {
 	public GameObject loading;
 	private int levelsUnlocked;
 	
-	static Dictionary<string, int> ad;
-	
 	void Start() {
 		AdNetwork.showChartboost();
 		

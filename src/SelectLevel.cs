@@ -139,20 +139,20 @@ public class SelectLevel : MonoBehaviour {
 	}
 	
 	
-	IEnumerator PlayAnimation(string levelno, int level) {
+	IEnumerator PlayAnimation(string sceneName, int level) {
 		// Waiting at least one frame lets the loading overlay render before the load starts.
 		yield return new WaitForSeconds (0.0001f);
 		
 		PlayerPrefs.SetInt("CurrentLevel", level);
-		Application.LoadLevel(levelno);
+		Application.LoadLevel(sceneName);
 		
 	}
 	
-	void levelchanger(int a, string leveltextinfo) {
+	void levelchanger(int level, string sceneName) {
 		// WaitForSeconds runs on scaled time, so the timescale must be 1 or the coroutine never
 		// resumes and the scene never loads.
 		Time.timeScale = 1f;
 		loading.SetActive(true);
-		StartCoroutine(PlayAnimation(leveltextinfo, a));
+		StartCoroutine(PlayAnimation(sceneName, level));
 	}
 }
